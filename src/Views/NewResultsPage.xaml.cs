@@ -1,0 +1,38 @@
+using System;
+using System.Threading.Tasks;
+using Xamarin.Forms;
+using BELVODOR.Forms.ViewModels;
+using Xamarin.CommunityToolkit.UI.Views;
+using Xamarin.Essentials;
+using Xamarin.CommunityToolkit.Extensions;
+
+namespace BELVODOR.Forms.Views
+{
+    public partial class NewResultsPage : ContentPage
+    {
+        ResultsPageViewModel vm;
+
+        public NewResultsPage()
+        {
+            InitializeComponent();
+            vm = new ResultsPageViewModel();
+            BindingContext = vm;
+            this.SetBinding(TitleProperty, "Title");
+            // Two-way, so a date picked here writes back to ResultDateTime.
+            resultDatePicker.SetBinding(DatePicker.DateProperty, "ResultDateTime", BindingMode.TwoWay);
+        }
+
+        /// <summary>
+        /// async void so the page does not wait; the wave grows to twice its height over 3 seconds,
+        /// then shrinks back over 3 seconds, each step awaited so they run in order.
+        /// </summary>
+        protected override async void OnAppearing()
+        {
+            await Task.Run(async () =>
+            {
+                await wavePath.ScaleYTo(2.0, 3000, Easing.Linear);
+                await wavePath.ScaleYTo(1.0, 3000, Easing.Linear);
+            });
+        }
+    }
+}
