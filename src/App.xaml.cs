@@ -7,11 +7,9 @@ using BELVODOR.Forms.Helpers;
 using BELVODOR.Forms.Models;
 using Xamarin.CommunityToolkit;
 using Xamarin.CommunityToolkit.Converters;
-using Xamarin.CommunityToolkit.UI.Views.Options;
 
 namespace BELVODOR.Forms
 {
-    [XamlFilePath("App.xaml")]
     public partial class App : Application
     {
         Command commandCheckForConnectivity;

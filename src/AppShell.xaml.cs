@@ -6,7 +6,6 @@ using BELVODOR.Forms.Helpers;
 
 namespace BELVODOR.Forms
 {
-    [XamlFilePath("AppShell.xaml")]
     public partial class AppShell : Shell
     {
         public AppShell()

@@ -1,6 +1,8 @@
 using BELVODOR.Forms.Models;
 using Xamarin.Forms;
 
+[assembly: Dependency(typeof(BELVODOR.Forms.Services.UtilitiesService))]
+
 namespace BELVODOR.Forms.Services
 {
     public class UtilitiesService : IUtilitiesService

@@ -17,7 +17,7 @@ namespace BELVODOR.Forms.Views
             vm = new HomePageViewModel();
             BindingContext = vm;
 
-            SetBinding(ContentPage.TitleProperty, "Title");
+            this.SetBinding(ContentPage.TitleProperty, "Title");
 
             // Both this binding and the XAML IsVisible binding target the same property; the
             // code-set IsConnected binding replaces the XAML one, so the page shows only while
@@ -46,7 +46,7 @@ namespace BELVODOR.Forms.Views
             var url = e.Url;
             // Any URL not containing the site name, or containing ".pdf", is cancelled here and
             // opened in the device browser instead.
-            if (!url.Contains("mainsite.example") || url.Contains(".pdf"))
+            if (!url.Contains("sample-draws.example") || url.Contains(".pdf"))
             {
                 e.Cancel = true;
                 // Relative or malformed URLs are cancelled but not opened anywhere.

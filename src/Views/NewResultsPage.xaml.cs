@@ -2,9 +2,7 @@ using System;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using BELVODOR.Forms.ViewModels;
-using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Essentials;
-using Xamarin.CommunityToolkit.Extensions;
 
 namespace BELVODOR.Forms.Views
 {
