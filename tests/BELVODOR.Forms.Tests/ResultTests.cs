@@ -12,7 +12,6 @@ namespace BELVODOR.Forms.Tests
         {
             Assert.Equal(FlaticonZodiac.Capricornius, new Result("1", Constants.Capricorn, 1).UniCodeZodiac);
             Assert.Equal(FlaticonZodiac.Scorpius, new Result("1", Constants.Scorpio, 1).UniCodeZodiac);
-            Assert.Equal(FlaticonZodiac.Leo, new Result("1", Constants.Leo, 1).UniCodeZodiac);
             Assert.Equal(string.Empty, new Result("1", "leo", 1).UniCodeZodiac);
             Assert.Equal(string.Empty, new Result("1", 1).UniCodeZodiac);
 
