@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using BELVODOR.Forms.Services;
-using ConsolePhone;
 using Firebase.Analytics;
 using Firebase.Database;
 using Xamarin.Forms;
