@@ -35,9 +35,10 @@ namespace BELVODOR.Forms.Phone.Services
         {
             var date = resultDateTime.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
             var groupedResults = new ObservableCollection<GroupedResult>();
+            var configs = await database.GetValueAsync(Constants.LotteryDrawResultConfigNode);
             foreach (var node in new[] { Constants.LotteryDrawResultWNBNode, Constants.LotteryDrawResultWNCNode, Constants.LotteryDrawResultZodiacNode })
             {
-                var config = await database.GetValueAsync(Constants.LotteryDrawResultConfigNode + "/" + node);
+                var config = configs?[node];
                 var prizes = await database.GetValueAsync(node + "/" + date);
                 var group = new GroupedResult { LongName = (string)config?["longName"], ShortName = (string)config?["shortName"] };
                 if (prizes == null)
