@@ -37,7 +37,12 @@ namespace BELVODOR.Forms.ViewModels
         private async Task GetGroupedResultsAsync(DateTime dateTime)
         {
             IsRefreshing = true;
-            GroupedResults = await DependencyService.Get<IPlatformSpecificService>().GetResultsBasedOnDateAsync(dateTime);
+            var groupedResults = await DependencyService.Get<IPlatformSpecificService>().GetResultsBasedOnDateAsync(dateTime);
+            // A reply for a date no longer picked is dropped, so it cannot overwrite a later one.
+            if (dateTime == ResultDateTime)
+            {
+                GroupedResults = groupedResults;
+            }
             IsRefreshing = false;
         }
 
@@ -85,7 +90,7 @@ namespace BELVODOR.Forms.ViewModels
                     DependencyService.Get<IPlatformSpecificService>().LogEvent("result_date_change", analyticsDate);
 
                     // Runs the fetch without awaiting it from inside the setter; rapid date
-                    // changes can overlap, and the last reply to arrive wins.
+                    // changes can overlap, and only the reply for the picked date is shown.
                     new Command(async () =>
                     await GetGroupedResultsAsync(ResultDateTime)
                     ).Execute(null);

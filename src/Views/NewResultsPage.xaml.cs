@@ -22,11 +22,11 @@ namespace BELVODOR.Forms.Views
 
         /// <summary>
         /// async void so the page does not wait; the wave grows to twice its height over 3 seconds,
-        /// then shrinks back over 3 seconds, each step awaited so they run in order.
+        /// then shrinks back over 3 seconds, each step awaited so they run in order on the UI thread.
         /// </summary>
         protected override async void OnAppearing()
         {
-            await Task.Run(async () =>
+            await Device.InvokeOnMainThreadAsync(async () =>
             {
                 await wavePath.ScaleYTo(2.0, 3000, Easing.Linear);
                 await wavePath.ScaleYTo(1.0, 3000, Easing.Linear);
