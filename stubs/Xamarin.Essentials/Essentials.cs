@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 
 namespace Xamarin.Essentials
 {
+    // The package's values, which the app is compiled against.
     public enum NetworkAccess
     {
         Unknown,
@@ -47,8 +48,7 @@ namespace Xamarin.Essentials
 
     public enum BrowserLaunchMode
     {
-        SystemPreferred,
-        External
+        SystemPreferred
     }
 
     public static class Browser
@@ -62,24 +62,22 @@ namespace Xamarin.Essentials
 
     public readonly struct DisplayInfo
     {
-        public DisplayInfo(double width, double height, double density)
+        public DisplayInfo(double width, double density)
         {
             Width = width;
-            Height = height;
             Density = density;
         }
 
         public double Width { get; }
-        public double Height { get; }
         public double Density { get; }
     }
 
     public static class DeviceDisplay
     {
         /// <summary>
-        /// A phone's display in pixels: 1080 x 2340 at 3.0 density.
+        /// A phone's display width in pixels: 1080 at 3.0 density.
         /// </summary>
-        public static DisplayInfo MainDisplayInfo => new DisplayInfo(1080, 2340, 3.0);
+        public static DisplayInfo MainDisplayInfo => new DisplayInfo(1080, 3.0);
     }
 
     public static class Preferences
