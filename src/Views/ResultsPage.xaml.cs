@@ -22,7 +22,7 @@ namespace BELVODOR.Forms.Views
             this.SetBinding(Page.TitleProperty, "Title");
             // TwoWay so a date picked here is written back to the view model.
             resultDatePicker.SetBinding(DatePicker.DateProperty, "ResultDateTime", BindingMode.TwoWay);
-            resultsListView.SetBinding(ItemsView<Cell>.ItemsSourceProperty, "GroupedResults");
+            resultsListView.SetBinding(ListView.ItemsSourceProperty, "GroupedResults");
             resultsListView.ItemSelected += ItemSelectedEventHandler;
             resultsListView.SetBinding(ListView.IsRefreshingProperty, "IsRefreshing");
             // Main display width is in pixels; dividing by density gives device-independent units,
