@@ -20,10 +20,10 @@ namespace BELVODOR.Forms.Views
             this.SetBinding(ContentPage.TitleProperty, "Title");
 
             // Both this binding and the XAML IsVisible binding target the same property; the
-            // code-set binding replaces the XAML one, so the page shows only while connected and
-            // not loading.
+            // code-set binding replaces the XAML one, so the web view shows only while connected
+            // and not loading.
             webView.SetBinding(WebView.SourceProperty, "UrlWebViewSource");
-            webView.SetBinding(ContentPage.IsVisibleProperty, "WebViewIsVisible");
+            webView.SetBinding(WebView.IsVisibleProperty, "WebViewIsVisible");
 
 
             // Alerts missing a title, message or cancel text are dropped rather than shown.
