@@ -1,5 +1,4 @@
 using System;
-using System.Threading.Tasks;
 using Xamarin.Forms;
 using BELVODOR.Forms.ViewModels;
 using Xamarin.Essentials;
