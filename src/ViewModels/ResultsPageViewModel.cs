@@ -37,11 +37,11 @@ namespace BELVODOR.Forms.ViewModels
         private async Task GetGroupedResultsAsync(DateTime dateTime)
         {
             IsRefreshing = true;
-            var groupedResults = await DependencyService.Get<IPlatformSpecificService>().GetResultsBasedOnDateAsync(dateTime);
+            var reply = await DependencyService.Get<IPlatformSpecificService>().GetResultsBasedOnDateAsync(dateTime);
             // A reply for a date no longer picked is dropped, so it cannot overwrite a later one.
             if (dateTime == ResultDateTime)
             {
-                GroupedResults = groupedResults;
+                GroupedResults = reply;
             }
             IsRefreshing = false;
         }
